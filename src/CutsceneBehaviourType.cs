@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public enum CutsceneBehaviourType
+{
+    PLAY_ANIM,
+    SET_POSITION,
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum FireMode
+{
+    SEMI_AUTO,
+    FULL_AUTO,
+    BURST,
+}

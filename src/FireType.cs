@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public enum FireType
+{
+    RAYCAST,
+    PHYSIC_PROJECTILE,
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum MainMenuState
+{
+    IDLE,
+    OPTIONS,
+    GRAPHICS,
+    ABOUT,
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum ObjectState
+{
+    ENABLED,
+    DISABLED,
+    ENABLING,
+    DISABLING,
+}

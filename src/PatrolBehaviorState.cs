@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+internal enum PatrolBehaviorState
+{
+    MovingToNextPatrolPoint,
+    WaitingForNextMove,
+}

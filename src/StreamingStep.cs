@@ -1,0 +1,14 @@
+using System;
+
+[Serializable]
+public enum StreamingStep
+{
+    None,
+    Helicopter,
+    Pilot,
+    Wingman,
+    Coleague,
+    Soldier,
+    Terrain,
+    Cutscene,
+}
