@@ -99,6 +99,7 @@ public class MainMenuNew : MonoBehaviour
                 }
             }
         }
+        AudioListener.pause = this.muted;
     }
 
     public virtual void Update()
@@ -123,6 +124,11 @@ public class MainMenuNew : MonoBehaviour
 
     public virtual void OnGUI()
     {
+        if (this.showAbout)
+        {
+            this.showAboutWindow();
+            return;
+        }
         bool flag = true;
         // With the quit prompt open only the prompt is drawn; the regular menu below is skipped.
         if ((this.Quit == flag))

@@ -33,9 +33,8 @@ public class Maps : MonoBehaviour
         banners.active = true;
         this.w = Screen.width;
         this.h = Screen.height;
-        // This screen reads sound from the "MusicOn" key, which is separate from the "Sound" key
-        // written by the main menu.
-        if ((PlayerPrefs.GetString("MusicOn") == "True"))
+        // Sound stays on unless the main menu saved "Sound" as "muted".
+        if ((PlayerPrefs.GetString("Sound") != "muted"))
         {
             AudioListener.pause = false;
         }
