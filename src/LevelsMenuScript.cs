@@ -101,6 +101,20 @@ public class LevelsMenuScript : MonoBehaviour
 
     public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
     {
+        // An open level is a button that starts loading it; a locked one is its art under the lock.
+        if (PlayerPrefs.GetInt("LockedLevel" + level) == 1)
+        {
+            if (GUI.Button(new Rect(x, y, w, h), string.Empty, lvltextur))
+            {
+                this.isLoadingLevel = true;
+                StartCoroutine(this.startLevel(level));
+            }
+        }
+        else
+        {
+            GUI.Box(new Rect(x, y, w, h), string.Empty, lvltextur);
+            GUI.DrawTexture(new Rect(x, y, w, h), this.LevelLockedTexture);
+        }
     }
 
     /// <summary>
@@ -122,6 +136,25 @@ public class LevelsMenuScript : MonoBehaviour
 
     public virtual void OnGUI()
     {
+        if (this.isLoadingLevel)
+        {
+            GUI.DrawTexture(new Rect(0, 0, this.w, this.h), this.LoadingLevelTexture);
+        }
+        else
+        {
+            // Two rows of three, placed as on the Maps screen.
+            GUI.DrawTexture(new Rect(0, 0, this.w, this.h), this.MenuBackgroundTexture);
+            this.createLevelItem(1, this.w * 0.21f, this.h * 0.32f, this.w * 0.15f, this.h * 0.24f, this.level1Texture);
+            this.createLevelItem(2, this.w * 0.435f, this.h * 0.32f, this.w * 0.15f, this.h * 0.24f, this.level2Texture);
+            this.createLevelItem(3, this.w * 0.66f, this.h * 0.32f, this.w * 0.15f, this.h * 0.24f, this.level3Texture);
+            this.createLevelItem(4, this.w * 0.21f, this.h * 0.58f, this.w * 0.15f, this.h * 0.24f, this.level4Texture);
+            this.createLevelItem(5, this.w * 0.435f, this.h * 0.58f, this.w * 0.15f, this.h * 0.24f, this.level5Texture);
+            this.createLevelItem(6, this.w * 0.66f, this.h * 0.58f, this.w * 0.15f, this.h * 0.24f, this.level6Texture);
+            if (GUI.Button(new Rect(this.w * 0.015f, this.h * 0.86f, this.w * 0.185f, this.h * 0.13f), string.Empty, this.backButtonStyle))
+            {
+                Application.LoadLevel("MainMenu");
+            }
+        }
     }
 
     public virtual int GetFontSize(float Ratio)
