@@ -323,11 +323,11 @@ public class StaticEnemyAI1 : MonoBehaviour
 
     /// <summary>
     /// Fires only after Time.time passes nextFire, so there is at most one shot every fireRate
-    /// seconds: 0.2 s gives 5 shots per second.
+    /// seconds: 0.2 s gives 5 shots per second, and not before stopMiniTankFireing.
     /// </summary>
     public virtual void BulletFire()
     {
-            if (Time.time > nextFire)
+            if (Time.time > nextFire && Time.time > stopMiniTankFireing)
             {
                 Attack();
                 PlayerHit();
@@ -336,7 +336,7 @@ public class StaticEnemyAI1 : MonoBehaviour
                 nextFire = Time.time + fireRate;
                 countBullets += 1;
                 // The 15th shot resets the count to 0 and sets stopMiniTankFireing to three
-                // seconds past the current time.
+                // seconds past the current time, so the enemy holds fire until then.
                 if (countBullets > 14)
                 {
                     countBullets = 0;
