@@ -105,10 +105,9 @@ public class MainMenuNew : MonoBehaviour
     public virtual void Update()
     {
         // Escape toggles the quit prompt on and off, but only while isExit allows it.
-        bool flag1 = true;
         if ((Input.GetKeyDown(KeyCode.Escape) && this.isExit))
         {
-            if ((this.Quit == flag1))
+            if ((this.Quit == true))
             {
                 this.Quit = false;
             }
@@ -129,9 +128,8 @@ public class MainMenuNew : MonoBehaviour
             this.showAboutWindow();
             return;
         }
-        bool flag = true;
         // With the quit prompt open only the prompt is drawn; the regular menu below is skipped.
-        if ((this.Quit == flag))
+        if ((this.Quit == true))
         {
             GUI.DrawTexture(this.backgroundScreenPos1, this.backgroundScreen1);
             // Rectangles are built as screen fractions, e.g. the panel's left edge is at 0.15 of
