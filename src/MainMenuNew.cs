@@ -87,13 +87,13 @@ public class MainMenuNew : MonoBehaviour
         }
         else
         {
-            if ((PlayerPrefs.GetString("Sound") == "enabled"))
+            if (PlayerPrefs.GetString("Sound") == "enabled")
             {
                 this.muted = false;
             }
             else
             {
-                if ((PlayerPrefs.GetString("Sound") == "muted"))
+                if (PlayerPrefs.GetString("Sound") == "muted")
                 {
                     this.muted = true;
                 }
@@ -105,15 +105,15 @@ public class MainMenuNew : MonoBehaviour
     public virtual void Update()
     {
         // Escape toggles the quit prompt on and off, but only while isExit allows it.
-        if ((Input.GetKeyDown(KeyCode.Escape) && this.isExit))
+        if (Input.GetKeyDown(KeyCode.Escape) && this.isExit)
         {
-            if ((this.Quit == true))
+            if (this.Quit == true)
             {
                 this.Quit = false;
             }
             else
             {
-                if ((this.Quit == false))
+                if (this.Quit == false)
                 {
                     this.Quit = true;
                 }
@@ -129,7 +129,7 @@ public class MainMenuNew : MonoBehaviour
             return;
         }
         // With the quit prompt open only the prompt is drawn; the regular menu below is skipped.
-        if ((this.Quit == true))
+        if (this.Quit == true)
         {
             GUI.DrawTexture(this.backgroundScreenPos1, this.backgroundScreen1);
             // Rectangles are built as screen fractions, e.g. the panel's left edge is at 0.15 of
@@ -147,7 +147,7 @@ public class MainMenuNew : MonoBehaviour
                 this.Quit = false;
             }
         }
-        if ((this.Quit == false))
+        if (this.Quit == false)
         {
             GUI.DrawTexture(this.backgroundScreenPos1, this.backgroundScreen1);
             if (GUI.Button(this.playPos, string.Empty, this.playStyle))
@@ -156,7 +156,7 @@ public class MainMenuNew : MonoBehaviour
             }
             // Only one sound button is drawn per frame, chosen by the muted flag, so a single
             // click flips the state exactly once.
-            if ((this.muted == false))
+            if (this.muted == false)
             {
                 if (GUI.Button(this.soundPos, this.soundOn, this.guiskin.customStyles[0]))
                 {
@@ -170,7 +170,7 @@ public class MainMenuNew : MonoBehaviour
             }
             else
             {
-                if (((this.muted == true) && GUI.Button(this.soundPos, this.soundOff, this.guiskin.customStyles[0])))
+                if ((this.muted == true) && GUI.Button(this.soundPos, this.soundOff, this.guiskin.customStyles[0]))
                 {
                     AudioListener.pause = false;
                     this.muted = false;
@@ -203,14 +203,14 @@ public class MainMenuNew : MonoBehaviour
     public virtual int GetHeight(float value)
     {
         // Float version of the design-grid scaling, e.g. 240 on a 720-high screen gives 360.
-        float p = ((value * 100) / 480);
-        return (int)((Screen.height * p) / 100);
+        float p = value * 100 / 480;
+        return (int)(Screen.height * p / 100);
     }
 
     public virtual int GetWidth(float value)
     {
-        float p = ((value * 100) / 800);
-        return (int)((Screen.width * p) / 100);
+        float p = value * 100 / 800;
+        return (int)(Screen.width * p / 100);
     }
 
     public virtual void Main()

@@ -34,7 +34,7 @@ public class Maps : MonoBehaviour
         this.w = Screen.width;
         this.h = Screen.height;
         // Sound stays on unless the main menu saved "Sound" as "muted".
-        if ((PlayerPrefs.GetString("Sound") != "muted"))
+        if (PlayerPrefs.GetString("Sound") != "muted")
         {
             AudioListener.pause = false;
         }
@@ -63,7 +63,7 @@ public class Maps : MonoBehaviour
         // A missing key reads as 0; the stored value is then set to 1, but the field stays 0 for
         // this visit, which still leaves only level 1 open.
         this.highest_level_achieved = PlayerPrefs.GetInt("HighestLevelAchieved");
-        if ((this.highest_level_achieved == 0))
+        if (this.highest_level_achieved == 0)
         {
             PlayerPrefs.SetInt("HighestLevelAchieved", 1);
         }
@@ -92,7 +92,7 @@ public class Maps : MonoBehaviour
         GUI.DrawTexture(new Rect(0, 0, this.w, this.h), this.mLevelBgStyle);
         // Escape is also checked here, so one key press can trigger both this and Update, which
         // load scenes by name and by index 0.
-        if (GUI.Button(new Rect(w * 0.015f, h * 0.86f, w * 0.185f, h * 0.13f), string.Empty, this.mBackButtonStyle)  || Input.GetKeyDown(KeyCode.Escape)  )
+        if (GUI.Button(new Rect(w * 0.015f, h * 0.86f, w * 0.185f, h * 0.13f), string.Empty, this.mBackButtonStyle) || Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(0);
         }
@@ -114,7 +114,7 @@ public class Maps : MonoBehaviour
             // must follow level order.
             Application.LoadLevel(1);
         }
-        if ((this.highest_level_achieved < 2))
+        if (this.highest_level_achieved < 2)
         {
             // A locked level is shown as two non-clickable boxes: the level art with the lock
             // image drawn on top.
@@ -129,7 +129,7 @@ public class Maps : MonoBehaviour
                 Application.LoadLevel(2);
             }
         }
-        if ((this.highest_level_achieved < 3))
+        if (this.highest_level_achieved < 3)
         {
             GUI.Box(new Rect(w * 0.66f, h * 0.32f, w * this.mLevelWidth, h * this.mLevelHeight), string.Empty, this.mLevel3Style);
             GUI.Box(new Rect(w * 0.66f, h * 0.32f, w * this.mLockWidth, h * this.mLockHeight), string.Empty, this.mLockStyle);
@@ -142,7 +142,7 @@ public class Maps : MonoBehaviour
                 Application.LoadLevel(3);
             }
         }
-        if ((this.highest_level_achieved < 4))
+        if (this.highest_level_achieved < 4)
         {
             GUI.Box(new Rect(w * 0.21f, h * 0.58f, w * this.mLevelWidth, h * this.mLevelHeight), string.Empty, this.mLevel4Style);
             GUI.Box(new Rect(w * 0.21f, h * 0.58f, w * this.mLockWidth, h * this.mLockHeight), string.Empty, this.mLockStyle);
@@ -155,7 +155,7 @@ public class Maps : MonoBehaviour
                 Application.LoadLevel(4);
             }
         }
-        if ((this.highest_level_achieved < 5))
+        if (this.highest_level_achieved < 5)
         {
             GUI.Box(new Rect(w * 0.435f, h * 0.58f, w * this.mLevelWidth, h * this.mLevelHeight), string.Empty, this.mLevel5Style);
             GUI.Box(new Rect(w * 0.435f, h * 0.58f, w * this.mLockWidth, h * this.mLockHeight), string.Empty, this.mLockStyle);
@@ -168,7 +168,7 @@ public class Maps : MonoBehaviour
                 Application.LoadLevel(5);
             }
         }
-        if ((this.highest_level_achieved < 6))
+        if (this.highest_level_achieved < 6)
         {
             GUI.Box(new Rect(w * 0.66f, h * 0.58f, w * this.mLevelWidth, h * this.mLevelHeight), string.Empty, this.mLevel6Style);
             GUI.Box(new Rect(w * 0.66f, h * 0.58f, w * this.mLockWidth, h * this.mLockHeight), string.Empty, this.mLockStyle);
