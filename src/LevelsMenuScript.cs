@@ -123,15 +123,15 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual IEnumerator startLevel(int level)
     {
-        asyncOperation = Application.LoadLevelAsync(level); 
+        asyncOperation = Application.LoadLevelAsync(level);
         while (!asyncOperation.isDone)
         {
             // Yields before searching, so the lookup happens on the frame after the load starts;
             // it assumes an object named ProgressBar exists with a renderer.
-            yield return null; 
+            yield return null;
             var progressBar = GameObject.Find("ProgressBar");
             progressBar.renderer.material.SetFloat("_Progress", asyncOperation.progress);
-        } ;
+        }
     }
 
     public virtual void OnGUI()
@@ -169,7 +169,7 @@ public class LevelsMenuScript : MonoBehaviour
         // Integer math truncates the percentage before scaling, e.g. 250 gives 52, not 52.08, so
         // results drift slightly from the float version.
         int p = value * 100 / 480;
-        return ((int)(Screen.height * p) / 100);
+        return Screen.height * p / 100;
     }
 
     public virtual int GetWidth(float value)
@@ -177,7 +177,7 @@ public class LevelsMenuScript : MonoBehaviour
         // Maps a coordinate on the 800-wide design grid to pixels, e.g. 400 on a 1280-wide screen
         // gives 640.
         float p = value * 100 / 800;
-        return ((int)(Screen.width * p) / 100);
+        return (int)(Screen.width * p) / 100;
     }
 
     public virtual void Main()

@@ -49,7 +49,7 @@ public class Maps : MonoBehaviour
         this.mLockLevelStyle.normal.background = Resources.Load("map2") as Texture2D;
         this.mLevel1Style.normal.background = Resources.Load("LevelsMenu/Traning1") as Texture2D;
         this.mLevel1Style.hover.background = Resources.Load("LevelsMenu/Traning1_h") as Texture2D;
-        
+
         this.mLevel2Style.normal.background = Resources.Load("LevelsMenu/Traning2") as Texture2D;
         this.mLevel2Style.hover.background = Resources.Load("LevelsMenu/Traning2_h") as Texture2D;
         this.mLevel3Style.normal.background = Resources.Load("LevelsMenu/Mission1") as Texture2D;
