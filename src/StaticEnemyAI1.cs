@@ -108,9 +108,9 @@ public class StaticEnemyAI1 : MonoBehaviour
     public virtual void Start()
     {
         gameObject.rigidbody.useGravity = false;
-     // An object tagged Player must exist when Start runs, or reading .transform on the null
-     // result throws.
-     player = GameObject.FindGameObjectWithTag("Player").transform;
+        // An object tagged Player must exist when Start runs, or reading .transform on the null
+        // result throws.
+        player = GameObject.FindGameObjectWithTag("Player").transform;
         tempspeed = localSpeed;
         // Integer Random.Range excludes the upper bound, so this is 2 or 3.
         numBulletsToDie = Random.Range(2, 4);
@@ -285,8 +285,7 @@ public class StaticEnemyAI1 : MonoBehaviour
     {
         if (isDead == false)
         {
-            GameObject tempFlame;
-            tempFlame = (GameObject)Instantiate(flame, flamePos.transform.position, transform.rotation);
+            GameObject tempFlame = (GameObject)Instantiate(flame, flamePos.transform.position, transform.rotation);
             Destroy(tempFlame, 0.000007f);
         }
     }
@@ -311,7 +310,7 @@ public class StaticEnemyAI1 : MonoBehaviour
             AudioSource source = (AudioSource)go.AddComponent(typeof(AudioSource));
             source.clip = clip;
             source.volume = volume;
-            source.minDistance=20;
+            source.minDistance = 20;
             source.Play();
             audio.PlayOneShot(clip, 2F);
             Destroy(go, clip.length);
@@ -327,22 +326,22 @@ public class StaticEnemyAI1 : MonoBehaviour
     /// </summary>
     public virtual void BulletFire()
     {
-            if (Time.time > nextFire && Time.time > stopMiniTankFireing)
-            {
-                Attack();
-                PlayerHit();
+        if (Time.time > nextFire && Time.time > stopMiniTankFireing)
+        {
+            Attack();
+            PlayerHit();
 
-                isMachineFire = true;
-                nextFire = Time.time + fireRate;
-                countBullets += 1;
-                // The 15th shot resets the count to 0 and sets stopMiniTankFireing to three
-                // seconds past the current time, so the enemy holds fire until then.
-                if (countBullets > 14)
-                {
-                    countBullets = 0;
-                    stopMiniTankFireing = 3 + (int)Time.time;
-                    isMachineFire = false;
-                }
+            isMachineFire = true;
+            nextFire = Time.time + fireRate;
+            countBullets += 1;
+            // The 15th shot resets the count to 0 and sets stopMiniTankFireing to three
+            // seconds past the current time, so the enemy holds fire until then.
+            if (countBullets > 14)
+            {
+                countBullets = 0;
+                stopMiniTankFireing = 3 + (int)Time.time;
+                isMachineFire = false;
             }
+        }
     }
 }
